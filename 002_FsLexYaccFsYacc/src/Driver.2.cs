@@ -40,10 +40,10 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        // The tuple is rebuilt from its parts rather than passed on, so abd receives the same
+        // The tuple is rebuilt from its parts rather than passed on, so cprintfn receives the same
         // writer and counter references the caller supplied. The counter is a shared mutable cell,
         // not a copy.
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         // The upcast only widens the static type; the wrapper adds no behaviour beyond the format
         // cast.
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure1(clo1);
@@ -77,7 +77,7 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure2(clo1);
       }
     }
@@ -103,7 +103,7 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<string, Unit> Invoke(PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit, string> arg10)
       {
-        // The cast narrows the five-parameter format to the four-parameter form abd's printer
+        // The cast narrows the five-parameter format to the four-parameter form cprintfn's printer
         // expects; its result type string stays only on the outer signature.
         FSharpFunc<string, Unit> clo2 = this.clo1.Invoke((PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit>) arg10);
         // Wrapping clo2 keeps the returned value typed as a plain string-to-Unit function.
@@ -123,9 +123,9 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        // The generic argument to abd must match the format's first type parameter, here
+        // The generic argument to cprintfn must match the format's first type parameter, here
         // string-to-Unit; a mismatch would not type-check against StringPrintfClosure.
-        FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit> , FSharpFunc<string, Unit>> clo1 = Driver.abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit> , FSharpFunc<string, Unit>> clo1 = Driver.cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit, string> , FSharpFunc<string, Unit>>) new Driver.StringPrintfClosure(clo1);
       }
     }
@@ -156,7 +156,7 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure3(clo1);
       }
     }
@@ -187,7 +187,7 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure4(clo1);
       }
     }
@@ -218,7 +218,7 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure5(clo1);
       }
     }
@@ -249,7 +249,7 @@ namespace FsLexYacc.FsYacc
       {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure6(clo1);
       }
     }

@@ -36,6 +36,27 @@ namespace FsLexYacc.FsYacc
         }
 
         /// <summary>
+        /// Format stage for IntLinePrinterFactory: narrows the five-argument format for the
+        /// captured printer and wraps the int consumer it returns.
+        /// </summary>
+        [Serializable]
+        internal class hh : FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int>, FSharpFunc<int, Unit>>
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1;
+            internal hh(FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1)
+            {
+                this.clo1 = clo1;
+            }
+
+            public override FSharpFunc<int, Unit> Invoke(PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int> arg10)
+            {
+                FSharpFunc<int, Unit> clo2 = this.clo1.Invoke((PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>)arg10);
+                return new Driver.IntArgClosure(clo2);
+            }
+        }
+
+        /// <summary>
         /// Forwards a no-argument format to cprintfn. The result is Unit, so calling it writes the
         /// line right away.
         /// </summary>
@@ -298,6 +319,46 @@ namespace FsLexYacc.FsYacc
             {
                 this.cos = cos;
                 this.cprintfn = cprintfn;
+            }
+
+            /// <summary>
+            /// Writes one line per entry: its name, its text (empty when there is none) and its
+            /// index.
+            /// </summary>
+            public override Unit Invoke(int i, Tuple<string, FSharpOption<string>> entry)
+            {
+                FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>>> printer = (FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>>>)this.cprintfn.Specialize<FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>>();
+                FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>> clo2 = printer.Invoke(this.cos).Invoke(new PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, Unit>>>, TextWriter, Unit, Unit>("%s %s %d"));
+                return new Driver.StringStringIntArgClosure(clo2).Invoke(entry.Item1).Invoke(OptionModule.DefaultValue("", entry.Item2)).Invoke(i);
+            }
+        }
+
+        /// <summary>
+        /// Binds a writer and its line counter. Applied to a format and then to all of that
+        /// format's arguments, it writes the text, advances the counter and ends the line.
+        /// </summary>
+        internal static FSharpFunc<PrintfFormat<T, TextWriter, Unit, Unit>, T> cprintfn<T>(Tuple<TextWriter, FSharpRef<int>> tupledArg)
+        {
+            TextWriter os = tupledArg.Item1;
+            FSharpRef<int> outputLineCount = tupledArg.Item2;
+            // Printf calls this only once the format's last argument has arrived.
+            FSharpFunc<Unit, Unit> endLine = FuncConvert.FromAction(() =>
+            {
+                outputLineCount.Value++;
+                os.WriteLine();
+            });
+            return FSharpFunc<PrintfFormat<T, TextWriter, Unit, Unit>, T>.FromConverter(format => PrintfModule.PrintFormatToTextWriterThen(endLine, os, format));
+        }
+
+        /// <summary>
+        /// cprintfn as a type function, for IndexedEntryPrinter to instantiate per format.
+        /// </summary>
+        [Serializable]
+        internal class CprintfnTypeFunc : FSharpTypeFunc
+        {
+            public override object Specialize<T>()
+            {
+                return FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<T, TextWriter, Unit, Unit>, T>>.FromConverter(Driver.cprintfn<T>);
             }
         }
     }

@@ -31,8 +31,8 @@ namespace FsLexYacc.FsYacc
                 // from the four-parameter one.
                 print = printer.Invoke(format);
                 // The resulting string consumer is wrapped rather than returned directly, so
-                // callers always get a cf instance.
-                return new cf(print);
+                // callers always get a StringArgClosure instance.
+                return new StringArgClosure(print);
             }
         }
         /// <summary>
@@ -47,7 +47,7 @@ namespace FsLexYacc.FsYacc
             }
             /// <summary>
             /// Both tuple items are handed on without checks, so a null writer or counter surfaces
-            /// only inside abd or later.
+            /// only inside cprintfn or later.
             /// </summary>
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
@@ -62,7 +62,7 @@ namespace FsLexYacc.FsYacc
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 // The FSharpRef itself is passed, not its current value, so any change made
                 // through it is seen by every holder of the same cell.
-                printer = abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 // The format stage is built on each call, so every writer and counter pair gets
                 // its own printer.
                 return new cg(printer);
@@ -91,8 +91,8 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Entry stage for the no-argument form. It has the same shape as ch, but binds abd to Unit
-        /// instead of a string consumer.
+        /// Entry stage for the no-argument form. It has the same shape as ch, but binds cprintfn to
+        /// Unit instead of a string consumer.
         /// </summary>
         [Serializable]
         internal class cj : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>>
@@ -112,7 +112,7 @@ namespace FsLexYacc.FsYacc
                 counter = result_;
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer;
                 // The counter cell is shared with the caller, as in ch.
-                printer = abd<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new ci(printer);
             }
         }
@@ -180,7 +180,7 @@ namespace FsLexYacc.FsYacc
                 result_ = tupledArg.Item2;
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-                printer = abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 // Hands the printer, bound to the shared counter, to the format stage.
                 return new cl(printer);
             }
@@ -241,7 +241,7 @@ namespace FsLexYacc.FsYacc
                 result_ = tupledArg.Item2;
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-                printer = abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new co(printer);
             }
         }
@@ -302,7 +302,7 @@ namespace FsLexYacc.FsYacc
                 result_ = tupledArg.Item2;
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-                printer = abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new cr(printer);
             }
         }
@@ -343,7 +343,7 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Entry stage that produces cu; the writer and counter pass straight through to abd.
+        /// Entry stage that produces cu; the writer and counter pass straight through to cprintfn.
         /// </summary>
         [Serializable]
         internal class cv : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
@@ -362,7 +362,7 @@ namespace FsLexYacc.FsYacc
                 result_ = tupledArg.Item2;
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-                printer = abd<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new cu(printer);
             }
         }

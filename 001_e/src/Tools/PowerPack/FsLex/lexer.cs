@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using Microsoft.FSharp.Text;
 using Microsoft.FSharp.Core;
-using Microsoft.FSharp.Text.Lexing;
 
 namespace Tools.PowerPack.FsLex
 {
