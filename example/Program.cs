@@ -20,7 +20,7 @@ namespace Example
                 return Tuple.Create(parts[0], parts.Length == 2 ? FSharpOption<string>.Some(parts[1]) : FSharpOption<string>.None);
             }));
 
-            new Driver.cj().Invoke(os).Invoke(new PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>("entries:"));
+            new Driver.UnitPrintfFactory7().Invoke(os).Invoke(new PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>("entries:"));
             ListModule.IterateIndexed(new Driver.IndexedEntryPrinter(os, new Driver.CprintfnTypeFunc()), entries);
             new Driver.IntLinePrinterFactory().Invoke(os).Invoke(new PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int>("%d entries")).Invoke(entries.Length);
             Console.WriteLine("lines counted: " + os.Item2.Value);

@@ -18,13 +18,13 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(typeof(Driver.cj))]
         [InlineData(typeof(Driver.UnitPrintfFactory1))]
         [InlineData(typeof(Driver.UnitPrintfFactory2))]
         [InlineData(typeof(Driver.UnitPrintfFactory3))]
         [InlineData(typeof(Driver.UnitPrintfFactory4))]
         [InlineData(typeof(Driver.UnitPrintfFactory5))]
         [InlineData(typeof(Driver.UnitPrintfFactory6))]
+        [InlineData(typeof(Driver.UnitPrintfFactory7))]
         [InlineData(typeof(Driver.PlainLinePrinterFactoryA))]
         [InlineData(typeof(Driver.PlainLinePrinterFactoryB))]
         [InlineData(typeof(Driver.PlainLinePrinterFactoryC))]
@@ -43,12 +43,12 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(typeof(Driver.ch))]
-        [InlineData(typeof(Driver.cm))]
-        [InlineData(typeof(Driver.cp))]
-        [InlineData(typeof(Driver.cs))]
-        [InlineData(typeof(Driver.cv))]
         [InlineData(typeof(Driver.StringPrintfFactory))]
+        [InlineData(typeof(Driver.StringPrintfFactory2))]
+        [InlineData(typeof(Driver.StringPrintfFactory3))]
+        [InlineData(typeof(Driver.StringPrintfFactory4))]
+        [InlineData(typeof(Driver.StringPrintfFactory5))]
+        [InlineData(typeof(Driver.StringPrintfFactory6))]
         public void StringLine(Type factory)
         {
             var counter = new FSharpRef<int>(0);

@@ -29,9 +29,9 @@ namespace FsLexYacc.FsYacc
                 // four-argument PrintfFormat, so the returned wrapper must narrow each format
                 // before passing it on.
                 FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> c = Driver.cprintfn<FSharpFunc<int, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                // Wrapping c in hh adapts it to accept the five-argument format this factory
-                // promises; c alone has the wrong parameter type.
-                return new Driver.hh(c);
+                // Wrapping c in IntLinePrinter adapts it to accept the five-argument format this
+                // factory promises; c alone has the wrong parameter type.
+                return new Driver.IntLinePrinter(c);
             }
         }
 
@@ -40,11 +40,11 @@ namespace FsLexYacc.FsYacc
         /// captured printer and wraps the int consumer it returns.
         /// </summary>
         [Serializable]
-        internal class hh : FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int>, FSharpFunc<int, Unit>>
+        internal class IntLinePrinter : FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int>, FSharpFunc<int, Unit>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1;
-            internal hh(FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1)
+            internal IntLinePrinter(FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1)
             {
                 this.clo1 = clo1;
             }

@@ -11,7 +11,7 @@ namespace FsLexYacc.FsYacc
         /// applies it to a format whose result takes one string argument.
         /// </summary>
         [Serializable]
-        internal class cg : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
+        internal class StringPrintfClosure2 : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
         {
             /// <summary>
             /// Hidden from the debugger view; the captured printer is the only state this closure
@@ -19,7 +19,7 @@ namespace FsLexYacc.FsYacc
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-            internal cg(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
+            internal StringPrintfClosure2(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
             {
                 this.printer = printer;
             }
@@ -40,9 +40,9 @@ namespace FsLexYacc.FsYacc
         /// Calls with the same pair share one counter cell.
         /// </summary>
         [Serializable]
-        internal class ch : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
+        internal class StringPrintfFactory2 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
         {
-            internal ch()
+            internal StringPrintfFactory2()
             {
             }
             /// <summary>
@@ -65,7 +65,7 @@ namespace FsLexYacc.FsYacc
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 // The format stage is built on each call, so every writer and counter pair gets
                 // its own printer.
-                return new cg(printer);
+                return new StringPrintfClosure2(printer);
             }
         }
         /// <summary>
@@ -73,11 +73,11 @@ namespace FsLexYacc.FsYacc
         /// yields Unit.
         /// </summary>
         [Serializable]
-        internal class ci : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
+        internal class UnitPrintfClosure7 : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer;
-            internal ci(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer)
+            internal UnitPrintfClosure7(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer)
             {
                 this.printer = printer;
             }
@@ -91,13 +91,13 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Entry stage for the no-argument form. It has the same shape as ch, but binds cprintfn to
-        /// Unit instead of a string consumer.
+        /// Entry stage for the no-argument form. It has the same shape as StringPrintfFactory2, but
+        /// binds cprintfn to Unit instead of a string consumer.
         /// </summary>
         [Serializable]
-        internal class cj : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>>
+        internal class UnitPrintfFactory7 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>>
         {
-            internal cj()
+            internal UnitPrintfFactory7()
             {
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
@@ -111,9 +111,9 @@ namespace FsLexYacc.FsYacc
                 result_ = tupledArg.Item2;
                 counter = result_;
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer;
-                // The counter cell is shared with the caller, as in ch.
+                // The counter cell is shared with the caller, as in StringPrintfFactory2.
                 printer = cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-                return new ci(printer);
+                return new UnitPrintfClosure7(printer);
             }
         }
         /// <summary>
@@ -121,11 +121,11 @@ namespace FsLexYacc.FsYacc
         /// when this is invoked.
         /// </summary>
         [Serializable]
-        internal class ck : FSharpFunc<string, Unit>
+        internal class StringArgClosure3 : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<string, Unit> print;
-            internal ck(FSharpFunc<string, Unit> print)
+            internal StringArgClosure3(FSharpFunc<string, Unit> print)
             {
                 this.print = print;
             }
@@ -139,14 +139,15 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Format stage paired with ck; it differs from cg only in the wrapper type it returns.
+        /// Format stage paired with StringArgClosure3; it differs from StringPrintfClosure2 only in
+        /// the wrapper type it returns.
         /// </summary>
         [Serializable]
-        internal class cl : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
+        internal class StringPrintfClosure3 : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-            internal cl(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
+            internal StringPrintfClosure3(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
             {
                 this.printer = printer;
             }
@@ -154,19 +155,19 @@ namespace FsLexYacc.FsYacc
             {
                 FSharpFunc<string, Unit> print;
                 print = printer.Invoke(format);
-                // Each format application makes a new ck, so applying one format twice gives two
-                // independent consumers.
-                return new ck(print);
+                // Each format application makes a new StringArgClosure3, so applying one format
+                // twice gives two independent consumers.
+                return new StringArgClosure3(print);
             }
         }
         /// <summary>
-        /// Entry stage that produces cl. The body matches ch and cp; only the format-stage type
-        /// differs.
+        /// Entry stage that produces StringPrintfClosure3. The body matches StringPrintfFactory2
+        /// and StringPrintfFactory4; only the format-stage type differs.
         /// </summary>
         [Serializable]
-        internal class cm : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
+        internal class StringPrintfFactory3 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
         {
-            internal cm()
+            internal StringPrintfFactory3()
             {
             }
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
@@ -182,18 +183,19 @@ namespace FsLexYacc.FsYacc
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 // Hands the printer, bound to the shared counter, to the format stage.
-                return new cl(printer);
+                return new StringPrintfClosure3(printer);
             }
         }
         /// <summary>
-        /// String consumer returned by co; it only forwards the string to the captured printer.
+        /// String consumer returned by StringPrintfClosure4; it only forwards the string to the
+        /// captured printer.
         /// </summary>
         [Serializable]
-        internal class cn : FSharpFunc<string, Unit>
+        internal class StringArgClosure4 : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<string, Unit> print;
-            internal cn(FSharpFunc<string, Unit> print)
+            internal StringArgClosure4(FSharpFunc<string, Unit> print)
             {
                 this.print = print;
             }
@@ -203,14 +205,15 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Format stage paired with cn; its behaviour otherwise matches cl.
+        /// Format stage paired with StringArgClosure4; its behaviour otherwise matches
+        /// StringPrintfClosure3.
         /// </summary>
         [Serializable]
-        internal class co : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
+        internal class StringPrintfClosure4 : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-            internal co(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
+            internal StringPrintfClosure4(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
             {
                 this.printer = printer;
             }
@@ -218,16 +221,17 @@ namespace FsLexYacc.FsYacc
             {
                 FSharpFunc<string, Unit> print;
                 print = printer.Invoke(format);
-                return new cn(print);
+                return new StringArgClosure4(print);
             }
         }
         /// <summary>
-        /// Entry stage that produces co, taking the writer and counter as one tuple.
+        /// Entry stage that produces StringPrintfClosure4, taking the writer and counter as one
+        /// tuple.
         /// </summary>
         [Serializable]
-        internal class cp : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
+        internal class StringPrintfFactory4 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
         {
-            internal cp()
+            internal StringPrintfFactory4()
             {
             }
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
@@ -242,18 +246,19 @@ namespace FsLexYacc.FsYacc
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-                return new co(printer);
+                return new StringPrintfClosure4(printer);
             }
         }
         /// <summary>
-        /// String consumer returned by cr; it only forwards the string to the captured printer.
+        /// String consumer returned by StringPrintfClosure5; it only forwards the string to the
+        /// captured printer.
         /// </summary>
         [Serializable]
-        internal class cq : FSharpFunc<string, Unit>
+        internal class StringArgClosure5 : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<string, Unit> print;
-            internal cq(FSharpFunc<string, Unit> print)
+            internal StringArgClosure5(FSharpFunc<string, Unit> print)
             {
                 this.print = print;
             }
@@ -263,14 +268,15 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Format stage paired with cq, with the same five-to-four parameter format passing as cg.
+        /// Format stage paired with StringArgClosure5, with the same five-to-four parameter format
+        /// passing as StringPrintfClosure2.
         /// </summary>
         [Serializable]
-        internal class cr : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
+        internal class StringPrintfClosure5 : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-            internal cr(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
+            internal StringPrintfClosure5(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
             {
                 this.printer = printer;
             }
@@ -278,17 +284,17 @@ namespace FsLexYacc.FsYacc
             {
                 FSharpFunc<string, Unit> print;
                 print = printer.Invoke(format);
-                return new cq(print);
+                return new StringArgClosure5(print);
             }
         }
         /// <summary>
-        /// Entry stage that produces cr. Separate classes exist per call site, so keep each entry,
-        /// format and consumer trio together when changing one.
+        /// Entry stage that produces StringPrintfClosure5. Separate classes exist per call site, so
+        /// keep each entry, format and consumer trio together when changing one.
         /// </summary>
         [Serializable]
-        internal class cs : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
+        internal class StringPrintfFactory5 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
         {
-            internal cs()
+            internal StringPrintfFactory5()
             {
             }
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
@@ -303,18 +309,19 @@ namespace FsLexYacc.FsYacc
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-                return new cr(printer);
+                return new StringPrintfClosure5(printer);
             }
         }
         /// <summary>
-        /// String consumer returned by cu; it only forwards the string to the captured printer.
+        /// String consumer returned by StringPrintfClosure6; it only forwards the string to the
+        /// captured printer.
         /// </summary>
         [Serializable]
-        internal class ct : FSharpFunc<string, Unit>
+        internal class StringArgClosure6 : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<string, Unit> print;
-            internal ct(FSharpFunc<string, Unit> print)
+            internal StringArgClosure6(FSharpFunc<string, Unit> print)
             {
                 this.print = print;
             }
@@ -324,14 +331,14 @@ namespace FsLexYacc.FsYacc
             }
         }
         /// <summary>
-        /// Format stage paired with ct.
+        /// Format stage paired with StringArgClosure6.
         /// </summary>
         [Serializable]
-        internal class cu : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
+        internal class StringPrintfClosure6 : FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
-            internal cu(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
+            internal StringPrintfClosure6(FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer)
             {
                 this.printer = printer;
             }
@@ -339,16 +346,17 @@ namespace FsLexYacc.FsYacc
             {
                 FSharpFunc<string, Unit> print;
                 print = printer.Invoke(format);
-                return new ct(print);
+                return new StringArgClosure6(print);
             }
         }
         /// <summary>
-        /// Entry stage that produces cu; the writer and counter pass straight through to cprintfn.
+        /// Entry stage that produces StringPrintfClosure6; the writer and counter pass straight
+        /// through to cprintfn.
         /// </summary>
         [Serializable]
-        internal class cv : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
+        internal class StringPrintfFactory6 : FSharpFunc<Tuple<TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>>>
         {
-            internal cv()
+            internal StringPrintfFactory6()
             {
             }
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
@@ -363,18 +371,19 @@ namespace FsLexYacc.FsYacc
                 counter = result_;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-                return new cu(printer);
+                return new StringPrintfClosure6(printer);
             }
         }
         /// <summary>
-        /// No-argument format stage, like ci; applying it prints immediately and returns Unit.
+        /// No-argument format stage, like UnitPrintfClosure7; applying it prints immediately and
+        /// returns Unit.
         /// </summary>
         [Serializable]
-        internal class cw : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
+        internal class UnitPrintfClosure8 : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer;
-            internal cw(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer)
+            internal UnitPrintfClosure8(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer)
             {
                 this.printer = printer;
             }
