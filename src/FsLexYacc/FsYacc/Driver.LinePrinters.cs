@@ -23,15 +23,15 @@ namespace FsLexYacc.FsYacc
             {
                 // Both parts of the tuple are passed on together, so every printer made from the
                 // same pair writes to one writer and advances one counter.
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
                 // The format's fifth type argument is dropped here: cprintfn takes the
                 // four-argument PrintfFormat, so the returned wrapper must narrow each format
                 // before passing it on.
-                FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> c = Driver.cprintfn<FSharpFunc<int, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                // Wrapping c in IntLinePrinter adapts it to accept the five-argument format this
-                // factory promises; c alone has the wrong parameter type.
-                return new Driver.IntLinePrinter(c);
+                FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> printer = Driver.cprintfn<FSharpFunc<int, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                // Wrapping printer in IntLinePrinter adapts it to accept the five-argument format
+                // this factory promises; printer alone has the wrong parameter type.
+                return new Driver.IntLinePrinter(printer);
             }
         }
 
@@ -92,11 +92,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
                 // cprintfn is instantiated at Unit because these formats take no arguments.
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> c = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                return new Driver.PlainLinePrinterA(c);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                return new Driver.PlainLinePrinterA(printer);
             }
         }
 
@@ -125,10 +125,10 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> c = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                return new Driver.PlainLinePrinterB(c);
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                return new Driver.PlainLinePrinterB(printer);
             }
         }
 
@@ -157,10 +157,10 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> c = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                return new Driver.PlainLinePrinterC(c);
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                return new Driver.PlainLinePrinterC(printer);
             }
         }
 
@@ -189,10 +189,10 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> c = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                return new Driver.PlainLinePrinterD(c);
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                return new Driver.PlainLinePrinterD(printer);
             }
         }
 
@@ -291,12 +291,12 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit, Tuple<string, string, string>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> counter = tupledArg.Item2;
                 // The generic argument is the whole curried three-string function type, because
                 // that is what applying the format produces.
-                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> c = Driver.cprintfn<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
-                return new Driver.ThreeStringPrinter(c);
+                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> printer = Driver.cprintfn<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
+                return new Driver.ThreeStringPrinter(printer);
             }
         }
 

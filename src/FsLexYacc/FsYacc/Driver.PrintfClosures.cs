@@ -39,11 +39,11 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
+        FSharpRef<int> counter = tupledArg.Item2;
         // The tuple is rebuilt from its parts rather than passed on, so cprintfn receives the same
         // writer and counter references the caller supplied. The counter is a shared mutable cell,
         // not a copy.
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         // The upcast only widens the static type; the wrapper adds no behaviour beyond the format
         // cast.
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure1(clo1);
@@ -76,8 +76,8 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpRef<int> counter = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure2(clo1);
       }
     }
@@ -122,10 +122,10 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
+        FSharpRef<int> counter = tupledArg.Item2;
         // The generic argument to cprintfn must match the format's first type parameter, here
         // string-to-Unit; a mismatch would not type-check against StringPrintfClosure.
-        FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit> , FSharpFunc<string, Unit>> clo1 = Driver.cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit> , FSharpFunc<string, Unit>> clo1 = Driver.cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit, string> , FSharpFunc<string, Unit>>) new Driver.StringPrintfClosure(clo1);
       }
     }
@@ -155,8 +155,8 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpRef<int> counter = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure3(clo1);
       }
     }
@@ -186,8 +186,8 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpRef<int> counter = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure4(clo1);
       }
     }
@@ -217,8 +217,8 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpRef<int> counter = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure5(clo1);
       }
     }
@@ -248,8 +248,8 @@ namespace FsLexYacc.FsYacc
         Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
         TextWriter writer = tupledArg.Item1;
-        FSharpRef<int> ref1 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, ref1));
+        FSharpRef<int> counter = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
         return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure6(clo1);
       }
     }
