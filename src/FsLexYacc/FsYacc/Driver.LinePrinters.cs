@@ -51,7 +51,7 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<int, Unit> Invoke(PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int> arg10)
             {
-                FSharpFunc<int, Unit> clo2 = this.clo1.Invoke((PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>)arg10);
+                FSharpFunc<int, Unit> clo2 = this.clo1.Invoke(arg10);
                 return new Driver.IntArgClosure(clo2);
             }
         }
@@ -73,8 +73,7 @@ namespace FsLexYacc.FsYacc
             public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10)
             {
                 // The five-argument format converts to the four-argument form that clo1 expects,
-                // with no cast written here. The int variant and the three-string variant instead
-                // narrow the format elsewhere or through a cast.
+                // with no cast written here.
                 return this.clo1.Invoke(arg10);
             }
         }
@@ -268,10 +267,10 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> Invoke(PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit, Tuple<string, string, string>> arg10)
             {
-                // The five-argument format is cast down to the four-argument form that cprintfn
-                // accepts. This cast is the only place the two format shapes meet for the
+                // The five-argument format is passed as the four-argument form that cprintfn
+                // accepts. This is the only place the two format shapes meet for the
                 // three-string case.
-                FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> clo2 = this.clo1.Invoke((PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>)arg10);
+                FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> clo2 = this.clo1.Invoke(arg10);
                 // Each argument step returns a new wrapper, so the format is applied first, then
                 // three strings one at a time. The line is written only after the third string
                 // arrives.
@@ -301,7 +300,7 @@ namespace FsLexYacc.FsYacc
         }
 
         [Serializable]
-        internal partial class IndexedEntryPrinter : OptimizedClosures.FSharpFunc<int, Tuple<string, FSharpOption<string>>, Unit>
+        internal class IndexedEntryPrinter : OptimizedClosures.FSharpFunc<int, Tuple<string, FSharpOption<string>>, Unit>
         {
             /// <summary>
             /// cos holds the writer and line-counter pair that is shared with the other printers

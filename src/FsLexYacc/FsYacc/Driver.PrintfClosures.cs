@@ -10,8 +10,8 @@ namespace FsLexYacc.FsYacc
   {
     /// <summary>
     /// Adapts a five-type-parameter printf format for a function that takes the four-type-parameter
-    /// form. The explicit cast relies on the five-parameter format deriving from the four-parameter
-    /// one; both describe the same format with result Unit, so no text is changed.
+    /// form. This relies on the five-parameter format deriving from the four-parameter one; both
+    /// describe the same format with result Unit, so no text is changed.
     /// </summary>
     [Serializable]
     internal class UnitPrintfClosure1 : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>
@@ -25,7 +25,7 @@ namespace FsLexYacc.FsYacc
       /// Each call forwards to clo1 once; any write and counter update happens inside clo1, not
       /// here.
       /// </summary>
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -44,9 +44,8 @@ namespace FsLexYacc.FsYacc
         // writer and counter references the caller supplied. The counter is a shared mutable cell,
         // not a copy.
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        // The upcast only widens the static type; the wrapper adds no behaviour beyond the format
-        // cast.
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure1(clo1);
+        // The wrapper adds no behaviour beyond taking the five-parameter format.
+        return new Driver.UnitPrintfClosure1(clo1);
       }
     }
 
@@ -62,7 +61,7 @@ namespace FsLexYacc.FsYacc
 
       internal UnitPrintfClosure2(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1) => this.clo1 = clo1;
 
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -78,7 +77,7 @@ namespace FsLexYacc.FsYacc
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> counter = tupledArg.Item2;
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure2(clo1);
+        return new Driver.UnitPrintfClosure2(clo1);
       }
     }
 
@@ -103,11 +102,11 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<string, Unit> Invoke(PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit, string> arg10)
       {
-        // The cast narrows the five-parameter format to the four-parameter form cprintfn's printer
+        // The five-parameter format is passed as the four-parameter form cprintfn's printer
         // expects; its result type string stays only on the outer signature.
-        FSharpFunc<string, Unit> clo2 = this.clo1.Invoke((PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit>) arg10);
+        FSharpFunc<string, Unit> clo2 = this.clo1.Invoke(arg10);
         // Wrapping clo2 keeps the returned value typed as a plain string-to-Unit function.
-        return (FSharpFunc<string, Unit>) new Driver.StringArgClosure(clo2);
+        return new Driver.StringArgClosure(clo2);
       }
     }
 
@@ -126,7 +125,7 @@ namespace FsLexYacc.FsYacc
         // The generic argument to cprintfn must match the format's first type parameter, here
         // string-to-Unit; a mismatch would not type-check against StringPrintfClosure.
         FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit> , FSharpFunc<string, Unit>> clo1 = Driver.cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<FSharpFunc<string, Unit> , TextWriter, Unit, Unit, string> , FSharpFunc<string, Unit>>) new Driver.StringPrintfClosure(clo1);
+        return new Driver.StringPrintfClosure(clo1);
       }
     }
 
@@ -141,7 +140,7 @@ namespace FsLexYacc.FsYacc
 
       internal UnitPrintfClosure3(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1) => this.clo1 = clo1;
 
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -157,7 +156,7 @@ namespace FsLexYacc.FsYacc
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> counter = tupledArg.Item2;
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure3(clo1);
+        return new Driver.UnitPrintfClosure3(clo1);
       }
     }
 
@@ -172,7 +171,7 @@ namespace FsLexYacc.FsYacc
 
       internal UnitPrintfClosure4(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1) => this.clo1 = clo1;
 
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -188,7 +187,7 @@ namespace FsLexYacc.FsYacc
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> counter = tupledArg.Item2;
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure4(clo1);
+        return new Driver.UnitPrintfClosure4(clo1);
       }
     }
 
@@ -203,7 +202,7 @@ namespace FsLexYacc.FsYacc
 
       internal UnitPrintfClosure5(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1) => this.clo1 = clo1;
 
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -219,7 +218,7 @@ namespace FsLexYacc.FsYacc
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> counter = tupledArg.Item2;
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure5(clo1);
+        return new Driver.UnitPrintfClosure5(clo1);
       }
     }
 
@@ -234,7 +233,7 @@ namespace FsLexYacc.FsYacc
 
       internal UnitPrintfClosure6(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1) => this.clo1 = clo1;
 
-      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke((PrintfFormat<Unit, TextWriter, Unit, Unit>) arg10);
+      public override Unit Invoke(PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> arg10) => this.clo1.Invoke(arg10);
     }
 
     [Serializable]
@@ -250,7 +249,7 @@ namespace FsLexYacc.FsYacc
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> counter = tupledArg.Item2;
         FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit> , Unit> clo1 = Driver.cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
-        return (FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit> , Unit>) new Driver.UnitPrintfClosure6(clo1);
+        return new Driver.UnitPrintfClosure6(clo1);
       }
     }
 
@@ -276,7 +275,7 @@ namespace FsLexYacc.FsYacc
       public override FSharpFunc<int, Unit> Invoke(string arg30)
       {
         FSharpFunc<int, Unit> clo4 = this.clo3.Invoke(arg30);
-        return (FSharpFunc<int, Unit>) new Driver.IntArgClosure(clo4);
+        return new Driver.IntArgClosure(clo4);
       }
     }
 
@@ -291,7 +290,7 @@ namespace FsLexYacc.FsYacc
       public override FSharpFunc<string, FSharpFunc<int, Unit>> Invoke(string arg20)
       {
         FSharpFunc<string, FSharpFunc<int, Unit>> clo3 = this.clo2.Invoke(arg20);
-        return (FSharpFunc<string, FSharpFunc<int, Unit>>) new Driver.StringIntArgClosure(clo3);
+        return new Driver.StringIntArgClosure(clo3);
       }
     }
   }

@@ -53,12 +53,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 // The FSharpRef itself is passed, not its current value, so any change made
                 // through it is seen by every holder of the same cell.
@@ -104,12 +100,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer;
                 // The counter cell is shared with the caller, as in StringPrintfFactory2.
                 printer = cprintfn<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
@@ -174,12 +166,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 // Hands the printer, bound to the shared counter, to the format stage.
@@ -238,12 +226,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new StringPrintfClosure4(printer);
@@ -301,12 +285,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new StringPrintfClosure5(printer);
@@ -363,12 +343,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer;
                 FSharpRef<int> counter;
-                TextWriter result;
-                FSharpRef<int> result_;
-                result = tupledArg.Item1;
-                writer = result;
-                result_ = tupledArg.Item2;
-                counter = result_;
+                writer = tupledArg.Item1;
+                counter = tupledArg.Item2;
                 FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer;
                 printer = cprintfn<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, counter));
                 return new StringPrintfClosure6(printer);
